@@ -8,17 +8,14 @@
  * closes, _startApp tells the caller whether the application should start.
  */
 using _Mod_Registration;
-using SolteRia.BE;
 using SolteRia.BLL;
 using SolteRia.CutomClasses.Security;
 using SolteRia.Properties;
 using ComponentFactory.Krypton.Toolkit;
-using DBCONN_BLL;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SolteRia.Dialogues.CommonDialogues;
 
 namespace SolteRia.Dialogues.License
 {
