@@ -75,6 +75,8 @@ namespace SolteRia
         private void loadList()
         {
             dataLayer.loadReviewList();
+            lbReviews.DisplayMember = "qsdes";
+            lbReviews.ValueMember = "qs_id";
             lbReviews.DataSource = dataLayer.listOfReviews;
             lblTotalReviews.Values.Text = "Reviews on the database: " + dataLayer.getTotalReviewsOnDB();
             lbReviews_SelectedIndexChanged(this, EventArgs.Empty);
@@ -271,17 +273,17 @@ namespace SolteRia
             this.hgQuestionSets.Dock = DockStyle.Fill;
             this.hgQuestionSets.HeaderVisibleSecondary = false;
             this.hgQuestionSets.Name = "hgQuestionSets";
-            this.hgQuestionSets.Panel.Controls.Add(this.lbReviews);
             this.hgQuestionSets.Panel.Controls.Add(this.pnlDashboard);
+            this.hgQuestionSets.Panel.Controls.Add(this.lbReviews);
+            this.hgQuestionSets.Size = new Size(240, 667);
             this.hgQuestionSets.ValuesPrimary.Heading = "Question sets";
             // 
             // lbReviews
             // 
-            this.lbReviews.DisplayMember = "qsdes";
             this.lbReviews.Dock = DockStyle.Fill;
             this.lbReviews.Name = "lbReviews";
+            this.lbReviews.Size = new Size(240, 575);
             this.lbReviews.TabIndex = 0;
-            this.lbReviews.ValueMember = "qs_id";
             this.lbReviews.SelectedIndexChanged += new EventHandler(this.lbReviews_SelectedIndexChanged);
             this.lbReviews.DoubleClick += new EventHandler(this.btnOpen_Click);
             // 
@@ -334,6 +336,7 @@ namespace SolteRia
             this.pnlDashboard.ResumeLayout(false);
             this.pnlDashboard.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
         #endregion
     }

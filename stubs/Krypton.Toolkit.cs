@@ -4,6 +4,7 @@
  * the program's designers and forms use; Values, StateCommon and the palette map onto the plain
  * control's text, image, font and system colours.
  */
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -192,8 +193,9 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>
-    /// A primary header above (or, when collapsed, beside) the Panel that holds the content. The
-    /// secondary header is not drawn.
+    /// A primary header above the Panel that holds the content; with the header on the right the
+    /// group is collapsed to the header alone. The secondary header is not drawn. The group places
+    /// both itself whenever its size changes, as the designers set sizes with layout suspended.
     /// </summary>
     public class KryptonHeaderGroup : Control, ISupportInitialize
     {
@@ -202,14 +204,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonHeaderGroup()
         {
-            header = new Label { Dock = DockStyle.Top, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
-            Panel = new KryptonPanel { Dock = DockStyle.Fill };
+            header = new Label { BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
+            Panel = new KryptonPanel();
             Controls.Add(Panel);
             Controls.Add(header);
             ValuesPrimary = new HeaderValues(header);
             ValuesSecondary = new HeaderValues(new Label());
             StateCommon = new PaletteStateValues(header);
-            header.Height = header.PreferredHeight + 6;
         }
         public KryptonPanel Panel { get; private set; }
         public HeaderValues ValuesPrimary { get; private set; }
@@ -222,14 +223,30 @@ namespace ComponentFactory.Krypton.Toolkit
             set
             {
                 headerPosition = value;
-                Panel.Visible = value == VisualOrientation.Top;
-                header.Dock = value == VisualOrientation.Top ? DockStyle.Top : DockStyle.Fill;
+                arrange();
             }
         }
+
+        int headerHeight { get { return header.PreferredHeight + 6; } }
+
+        void arrange()
+        {
+            bool expanded = headerPosition == VisualOrientation.Top;
+            header.Bounds = new Rectangle(0, 0, Width, expanded ? headerHeight : Height);
+            Panel.Bounds = new Rectangle(0, headerHeight, Width, Math.Max(0, Height - headerHeight));
+            Panel.Visible = expanded;
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            arrange();
+        }
+
         /// <summary>The header's height, which is the width of the group when collapsed.</summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            return new Size(Width, header.Height);
+            return new Size(Width, headerHeight);
         }
         public void BeginInit() { }
         public void EndInit() { }

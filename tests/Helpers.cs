@@ -86,12 +86,14 @@ namespace SolteRia.Tests
     {
         /// <summary>
         /// Runs action; each modal window that opens meanwhile is handed in turn to the next handler,
-        /// which must close it. Fails unless every handler was used.
+        /// which must close it. A handler runs from the message loop, so a window that it opens is
+        /// answered too. Fails unless every handler was used, or with the first handler's failure.
         /// </summary>
         public static void Answer(Action action, params Action<Form>[] handlers)
         {
             var seen = new HashSet<Form>();
             int next = 0;
+            Exception failure = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -99,14 +101,20 @@ namespace SolteRia.Tests
                 {
                     if (form.Modal && form.Visible && seen.Add(form))
                     {
-                        Assert.True(next < handlers.Length, "unexpected window: " + Text(form));
-                        handlers[next++](form);
+                        Action<Form> handler = next < handlers.Length ? handlers[next] : f => Assert.Fail("unexpected window: " + Text(f));
+                        next++;
+                        form.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            try { handler(form); }
+                            catch (Exception ex) { failure = failure ?? ex; form.Close(); }
+                        }));
                     }
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw failure;
             Assert.Equal(handlers.Length, next);
         }
 

@@ -1245,7 +1245,7 @@ namespace SolteRia.Review
 		/// </summary>
 		private void rtbQuestionText_Validated(object sender, EventArgs e)
 		{
-			if (mySelectedNode.Level == 2)
+			if (mySelectedNode != null && mySelectedNode.Level == 2)
 			{
 				mySelectedNode.Text = rtbQuestionText.Text;
 			}

@@ -527,10 +527,10 @@ namespace SolteRia.Dialogues.New
             newQSBindingSource.MoveFirst();
             // OnPropertyChanged pushes each change into the row as it happens instead of waiting
             // for the control to lose focus.
-            tbReviewName.DataBindings.Add("text", newQSBindingSource, "qsdes", true, DataSourceUpdateMode.OnPropertyChanged);
-            tbQSdesc.DataBindings.Add("text", newQSBindingSource, "qsdesl", true, DataSourceUpdateMode.OnPropertyChanged);
-            tbScoringRange.DataBindings.Add("text", newQSBindingSource, "sscr", true, DataSourceUpdateMode.OnPropertyChanged);
-            tbCutoff.DataBindings.Add("text", newQSBindingSource, "cuto", true, DataSourceUpdateMode.OnPropertyChanged);
+            tbReviewName.DataBindings.Add("Text", newQSBindingSource, "qsdes", true, DataSourceUpdateMode.OnPropertyChanged);
+            tbQSdesc.DataBindings.Add("Text", newQSBindingSource, "qsdesl", true, DataSourceUpdateMode.OnPropertyChanged);
+            tbScoringRange.DataBindings.Add("Text", newQSBindingSource, "sscr", true, DataSourceUpdateMode.OnPropertyChanged);
+            tbCutoff.DataBindings.Add("Text", newQSBindingSource, "cuto", true, DataSourceUpdateMode.OnPropertyChanged);
             // cbActive is bound here even though the designer hides it, so the row keeps the
             // default set above unless the box is shown and changed.
             cbActive.DataBindings.Add("Checked", newQSBindingSource, "active", true, DataSourceUpdateMode.OnPropertyChanged);
