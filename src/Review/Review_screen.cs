@@ -790,28 +790,29 @@ namespace SolteRia.Review
 			this.ResumeLayout();
 		}
 		/// <summary>
-		/// Renumbers the current category's questions, as listed by questionsBindingSource, from
-		/// the children of mySelectedNode's parent. Each question is first set to a negative order
-		/// and then to its node's position plus one, found by question_id. Afterwards the source is
+		/// Renumbers questorder for every question row of the category so it matches the child order
+		/// under tnd, in the same two passes as reorder_category. Afterwards the question source is
 		/// put back on the selected question.
 		/// </summary>
 		private void reorder_question(string cat_id, TreeNode tnd)
 		{
 			int i = -1;
-			for (int j = 0; j < questionsBindingSource.Count; j++)
+			DataView _dv = new DataView(dataLayer.reviewData.Tables["tblquestion"]);
+			_dv.RowFilter = "cat_id = " + cat_id;
+
+			foreach (DataRowView dr in _dv)
 			{
-				DataRowView dr = (DataRowView)questionsBindingSource[j];
 				dr["questorder"] = i--;
-				this.questionsBindingSource.EndEdit();
 			}
 
-			for (int j = 0; j < mySelectedNode.Parent.Nodes.Count; j++)
+			foreach (DataRowView dr in _dv)
 			{
-				this.pdc = questionsBindingSource.CurrencyManager.GetItemProperties();
-				this.questionsBindingSource.Position = questionsBindingSource.Find(pdc["question_id"],int.Parse( mySelectedNode.Parent.Nodes[j].Name));
-				DataRowView dr = (DataRowView)questionsBindingSource.Current;
-				dr["questorder"] = j + 1;
-				this.questionsBindingSource.EndEdit();
+				int counter = 0;
+				while(tnd.Nodes[counter].Name != dr["question_id"].ToString())
+				{
+					counter++;
+				}
+				dr["questorder"] = counter + 1;
 			}
 			this.pdc = questionsBindingSource.CurrencyManager.GetItemProperties();
 			this.questionsBindingSource.Position = questionsBindingSource.Find(pdc["question_id"], int.Parse(mySelectedNode.Name));
