@@ -165,31 +165,21 @@ namespace SolteRia
                 saveExportDialogue.FileName = lbReviews.Text;
                 if (saveExportDialogue.ShowDialog() == DialogResult.OK)
                 {
-                    exportReview(selectedQSID(), saveExportDialogue.FileName);
+                    dataLayer.ExportReviewData(selectedQSID()).WriteXml(saveExportDialogue.FileName, XmlWriteMode.WriteSchema);
                 }
             }
         }
 
-        private void exportReview(string qs_id, string fileName)
-        {
-            dataLayer.ExportReviewData(qs_id).WriteXml(fileName, XmlWriteMode.WriteSchema);
-        }
-
+        /// <summary>The file's rows are read as new rows, so the import inserts them.</summary>
         private void btnImport_Click(object sender, EventArgs e)
         {
             if (openImportDialogue.ShowDialog() == DialogResult.OK)
             {
-                importReview(openImportDialogue.FileName);
+                DataSet imported = new DataSet();
+                imported.ReadXml(openImportDialogue.FileName, XmlReadMode.ReadSchema);
+                dataLayer.ImportReviewData(imported);
+                loadList();
             }
-        }
-
-        /// <summary>The file's rows are read as new rows, so the import inserts them.</summary>
-        private void importReview(string fileName)
-        {
-            DataSet imported = new DataSet();
-            imported.ReadXml(fileName, XmlReadMode.ReadSchema);
-            dataLayer.ImportReviewData(imported);
-            loadList();
         }
 
         private void btnReports_Click(object sender, EventArgs e)

@@ -151,6 +151,16 @@ namespace SolteRia.Tests
             return form => { check?.Invoke(Text(form)); Click(form, text); };
         }
 
+        /// <summary>Answers a file dialog with the given file.</summary>
+        public static Action<Form> FileName(string path, string button)
+        {
+            return form =>
+            {
+                All(form).Last(c => c.GetType().Name == "ComboBox").Text = path;
+                Click(form, button);
+            };
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);

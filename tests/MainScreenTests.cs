@@ -118,9 +118,10 @@ namespace SolteRia.Tests
         {
             TestDb.AddContent(TestDb.NewSet("Ward round"));
             Main_screen main = Open();
-            string file = Path.GetTempFileName();
-            UI.Call(main, "exportReview", "1", file);
-            UI.Call(main, "importReview", file);
+            string file = Path.Combine(Path.GetTempPath(), "Ward round.xml");
+            File.Delete(file);
+            UI.Answer(() => UI.Click(main, "Export"), UI.FileName(file, "Save"));
+            UI.Answer(() => UI.Click(main, "Import"), UI.FileName(file, "Open"));
 
             Assert.Equal(new[] { "Ward round", "Ward round" }, Titles(main));
             Assert.Equal(2, TestDb.Count("SELECT COUNT(*) FROM tblquestion WHERE quest = 'Question one'"));
