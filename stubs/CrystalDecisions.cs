@@ -84,19 +84,25 @@ namespace CrystalDecisions.Windows.Forms
 
     /// <summary>
     /// Controls[0] shows the report's text and Controls[1] is the toolbar, whose first button
-    /// exports.
+    /// exports; its icon is a blank page.
     /// </summary>
     public class CrystalReportViewer : UserControl
     {
-        readonly TextBox page;
+        readonly RichTextBox page;
         readonly ToolStrip toolbar;
         object reportSource;
 
         public CrystalReportViewer()
         {
-            page = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill };
+            page = new RichTextBox { ReadOnly = true, WordWrap = false, Dock = DockStyle.Fill };
             toolbar = new ToolStrip { Dock = DockStyle.Top };
-            toolbar.Items.Add(new ToolStripButton("Export") { ToolTipText = "Export Report" });
+            System.Drawing.Bitmap icon = new System.Drawing.Bitmap(16, 16);
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(icon))
+            {
+                g.FillRectangle(System.Drawing.Brushes.White, 2, 0, 11, 15);
+                g.DrawRectangle(System.Drawing.Pens.Black, 2, 0, 11, 15);
+            }
+            toolbar.Items.Add(new ToolStripButton("Export", icon) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = "Export Report" });
             Controls.Add(page);
             Controls.Add(toolbar);
         }
@@ -121,6 +127,6 @@ namespace CrystalDecisions.Windows.Forms
         public bool ShowRefreshButton { get; set; }
         public string ViewTimeSelectionFormula { get; set; }
 
-        public void Zoom(int percent) { page.Font = new System.Drawing.Font(page.Font.FontFamily, 8.25F * percent / 100); }
+        public void Zoom(int percent) { page.ZoomFactor = percent / 100F; }
     }
 }

@@ -64,7 +64,7 @@ namespace SolteRia.Tests
             Assert.Equal("1B", refs["a1"]);
             Assert.Equal("2A", refs["b1"]);
             Assert.Equal("3A", refs["c1"]);
-            Assert.Contains("1B", UI.All(screen).OfType<TextBox>().Single().Text);
+            Assert.Contains("1B", UI.All(screen).OfType<RichTextBox>().Single().Text);
             Thread.Sleep(200);
             Application.DoEvents();
             Assert.Empty(Application.OpenForms.OfType<SystemBusy>());
