@@ -43,13 +43,13 @@ namespace SolteRia.Tests
             PurchaseOptions options = Panel<PurchaseOptions>(register);
 
             UI.Click(options, "Purchase a licence");
-            Assert.NotNull(Panel<EnterLicense>(register));
+            Assert.IsType<EnterLicense>(Panel<EnterLicense>(register));
             Assert.Null(Panel<PurchaseOptions>(register));
             UI.Click(register, "<<Back");
             Assert.Same(options, Panel<PurchaseOptions>(register));
 
             UI.Click(options, "Register with a licence ID and password");
-            Assert.NotNull(Panel<EnterLicense>(register));
+            Assert.IsType<EnterLicense>(Panel<EnterLicense>(register));
             UI.Click(register, "<<Back");
 
             UI.Click(options, "Manual activation with two codes");

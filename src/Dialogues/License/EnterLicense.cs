@@ -16,17 +16,23 @@ namespace _Mod_Registration
 
         public event EventHandler ActivationComplete;
 
-        private KryptonLabel lblLicenseID;
-        private KryptonLabel lblPassword;
-        private TextBox tbLicenseID;
-        private TextBox tbPassword;
+        protected KryptonLabel lblLicenseID;
+        protected KryptonLabel lblPassword;
+        protected TextBox tbLicenseID;
+        protected TextBox tbPassword;
         private KryptonButton btnActivate;
 
         public EnterLicense() { InitializeComponent(); }
 
+        /// <summary>Hands the two entries to the licensing library; true when it accepts them.</summary>
+        protected virtual bool activate(string first, string second)
+        {
+            return LFile1.ActivateOnline(first, second);
+        }
+
         private void btnActivate_Click(object sender, EventArgs e)
         {
-            if (LFile1.ActivateOnline(tbLicenseID.Text, tbPassword.Text))
+            if (activate(tbLicenseID.Text, tbPassword.Text))
             {
                 ActivationComplete?.Invoke(this, e);
             }
