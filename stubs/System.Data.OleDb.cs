@@ -82,12 +82,6 @@ namespace System.Data.OleDb
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return BeginTransaction(); }
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
         protected override DbCommand CreateDbCommand() { return Inner.CreateCommand(); }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing) Close();
-            base.Dispose(disposing);
-        }
     }
 
     public class OleDbTransaction : DbTransaction
@@ -161,7 +155,6 @@ namespace System.Data.OleDb
         }
 
         public object ExecuteScalar() { return Prepared().ExecuteScalar(); }
-        public int ExecuteNonQuery() { return Prepared().ExecuteNonQuery(); }
     }
 
     /// <summary>

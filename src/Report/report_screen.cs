@@ -239,6 +239,11 @@ namespace SolteRia.Report
                     // The busy window starts before the data set is built and is closed after both
                     // the success path and the error path below.
                     newWindowThread.Start();
+                    // The busy window must be up before CloseBusyScreen below can close it.
+                    while (generatingReport == null || !generatingReport.IsHandleCreated)
+                    {
+                        Thread.Sleep(10);
+                    }
 
                     generate_report_dataSet();
 
