@@ -3,7 +3,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using _Mod_Registration;
 using SolteRia.BLL;
+using SolteRia.Dialogues.License;
 using SolteRia.Dialogues.New;
 using SolteRia.Review;
 using Xunit;
@@ -12,8 +14,14 @@ namespace SolteRia.Tests
 {
     public class MainScreenTests
     {
+        /// <summary>Starts as Program.Main does: the licence wizard's trial, then the main window.</summary>
         static Main_screen Open()
         {
+            var register = new Register { LFile1 = new SKCLNET.LFile() };
+            register.Show();
+            Application.DoEvents();
+            UI.Click(UI.All(register).OfType<PurchaseOptions>().Single(), "Continue the trial");
+            Assert.True(register._startApp);
             var main = new Main_screen();
             main.Show();
             Application.DoEvents();
