@@ -110,6 +110,27 @@ namespace SolteRia.Tests
         }
 
         [Fact]
+        public void DraggedAreasAndCategoriesAreRenumbered()
+        {
+            BusinessLogicLayer dataLayer = TwoCategories();
+            dataLayer.reviewData.Tables["tblarea"].Rows.Add(-1, 1, "Other", 2);
+            dataLayer.saveReview();
+            Review_screen screen = Open(dataLayer);
+            TreeView tree = Tree(screen);
+            Select(screen, 0, 1);
+            TreeNode other = tree.Nodes[1];
+            UI.Call(screen, "tvQSoverview_DragDrop", tree, DropOn(tree, new Point(other.Bounds.X + 2, other.Bounds.Y + 2), "B"));
+            Select(screen, 0);
+            UI.Call(screen, "tvQSoverview_DragDrop", tree, DropOn(tree, new Point(other.Bounds.X + 2, other.Bounds.Y + 2), "Area"));
+            dataLayer.saveReview();
+
+            Assert.Equal(new[] { "Other", "Area" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblarea WHERE areaname = 'Other' AND areaorder = 1"));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblcategory c JOIN tblarea a ON a.area_id = c.area_id WHERE catname = 'B' AND areaname = 'Other' AND catorder = 1"));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblcategory WHERE catname = 'A' AND catorder = 1"));
+        }
+
+        [Fact]
         public void ADraggedGuidelineTakesItsNewPlaceAndTheOthersShift()
         {
             BusinessLogicLayer dataLayer = TwoCategories();
