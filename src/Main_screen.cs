@@ -326,7 +326,6 @@ namespace SolteRia
             this.pnlDashboard.ResumeLayout(false);
             this.pnlDashboard.PerformLayout();
             this.ResumeLayout(false);
-            this.PerformLayout();
         }
         #endregion
     }
