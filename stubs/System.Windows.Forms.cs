@@ -2,12 +2,15 @@
  * Stand-ins for two framework classes where Mono's fall short, compiled into the program in place of
  * the framework's (warning CS0436).
  *
- * BindingSource does what the framework's does in four cases where Mono's fails:
+ * BindingSource does what the framework's does in six cases where Mono's fails:
  * - a detail source whose master list is empty gets an untyped, unsortable list from Mono, so its
  *   item properties lack the columns and relations of its rows (a further detail source or a
  *   binding to a column then fails), and setting its Sort or searching it throws: the properties are
  *   read through the master's relation, the sort is kept until the list can be sorted, and a search
- *   finds nothing;
+ *   finds nothing; each new list a detail source gets from its master is sorted again;
+ * - AddNew leaves the position on the old row: it is moved to the new one;
+ * - a DataView announces a row from AddNew twice, when it is added and again when it enters its
+ *   table, and Mono's DataGridView shows it twice: the second is passed on as a change;
  * - when a shorter list replaces the current one, Mono lets detail sources read the current item at
  *   the old position before it moves it: the position is moved first, without the events that
  *   would read it;
@@ -39,6 +42,7 @@ namespace System.Windows.Forms
         bool sorting;
         swf::System.Windows.Forms.BindingSource master;
         string masterKey;
+        DataRow adding;
 
         public override PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
         {
@@ -91,6 +95,17 @@ namespace System.Windows.Forms
 
         protected override void OnListChanged(ListChangedEventArgs e)
         {
+            DataRowView added = e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < Count ? this[e.NewIndex] as DataRowView : null;
+            if (added != null && added.IsNew)
+            {
+                adding = added.Row;
+            }
+            else if (added != null && added.Row == adding)
+            {
+                // The row AddNew announced is now in its table: the grid already shows it.
+                adding = null;
+                e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex);
+            }
             if (CurrencyManager != null && CurrencyManager.Position >= Count && Count > 0)
             {
                 listPosition.SetValue(CurrencyManager, Count - 1);
@@ -98,12 +113,20 @@ namespace System.Windows.Forms
             if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
             {
                 masterKey = currentMasterKey();
-                if (sort != null && base.Sort != sort)
+                // A new list from the master is unsorted, while base.Sort still names the sort.
+                if (sort != null)
                 {
                     applySort();
                 }
             }
             base.OnListChanged(e);
+        }
+
+        public override object AddNew()
+        {
+            object added = base.AddNew();
+            Position = List.IndexOf(added);
+            return added;
         }
 
         public new void EndEdit()

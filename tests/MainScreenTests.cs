@@ -72,7 +72,7 @@ namespace SolteRia.Tests
                     FillNewSet("", "4", "2")(form);
                     FillNewSet("Night round", "four", "2")(form);
                     FillNewSet("Night round", "4", "4")(form);
-                    FillNewSet("Ward round", "4", "2")(form);
+                    FillNewSet("WARD ROUND", "4", "2")(form);
                     UI.Click(form, "Cancel");
                 },
                 UI.Press("OK", text => Assert.Contains("not entered", text)),

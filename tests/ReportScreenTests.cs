@@ -13,8 +13,8 @@ namespace SolteRia.Tests
     public class ReportScreenTests
     {
         /// <summary>
-        /// Area First (order 1) with categories A (questions a2, a1 in that order) and B (b1), and area
-        /// Second (order 2, but first in the table) with category C (c1).
+        /// Area First (order 1) with categories A (questions a2, a1 in that order) and B (b1, b2, stored
+        /// the other way round), and area Second (order 2, but first in the table) with category C (c1).
         /// </summary>
         static report_screen Open()
         {
@@ -26,6 +26,7 @@ namespace SolteRia.Tests
             ds.Tables["tblcategory"].Rows.Add(-2, 1, -2, "B", 2, 1);
             ds.Tables["tblcategory"].Rows.Add(-3, 1, -2, "A", 1, 1);
             ds.Tables["tblquestion"].Rows.Add(-1, -1, "c1", 1, null, null, null);
+            ds.Tables["tblquestion"].Rows.Add(-5, -2, "b2", 2, null, null, null);
             ds.Tables["tblquestion"].Rows.Add(-2, -2, "b1", 1, null, null, null);
             ds.Tables["tblquestion"].Rows.Add(-3, -3, "a1", 2, null, null, null);
             ds.Tables["tblquestion"].Rows.Add(-4, -3, "a2", 1, null, null, null);
@@ -63,6 +64,7 @@ namespace SolteRia.Tests
             Assert.Equal("1A", refs["a2"]);
             Assert.Equal("1B", refs["a1"]);
             Assert.Equal("2A", refs["b1"]);
+            Assert.Equal("2B", refs["b2"]);
             Assert.Equal("3A", refs["c1"]);
             Assert.Contains("1B", UI.All(screen).OfType<RichTextBox>().Single().Text);
             Thread.Sleep(200);
@@ -95,6 +97,7 @@ namespace SolteRia.Tests
             TreeNode gone = Tree(screen).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Gone");
             Generate(screen, gone, UI.Press("OK", text => Assert.Contains("not found", text)));
             Assert.Null(UI.Field(screen, "reportData"));
+            Assert.True(screen.FindForm().Enabled);
         }
     }
 }

@@ -58,19 +58,29 @@ namespace SolteRia.Tests
         }
 
         [Fact]
-        public void AddAreaCategoryAndQuestionWithAGuidelineForEachScore()
+        public void AddAreasCategoriesAndQuestionsWithAGuidelineForEachScore()
         {
             BusinessLogicLayer dataLayer = TestDb.NewSet("Ward round", 4);
             Review_screen screen = Open(dataLayer);
             Tool(screen, "tsbtnAddArea").PerformClick();
-            Select(screen, 0);
-            Tool(screen, "tsbtnAddCategory").PerformClick();
+            Tool(screen, "tsbtnAddArea").PerformClick();
+            for (int i = 0; i < 2; i++)
+            {
+                Select(screen, 0);
+                Tool(screen, "tsbtnAddCategory").PerformClick();
+            }
             Select(screen, 0, 0);
             Tool(screen, "tsbtnAddQuestion").PerformClick();
+            Tool(screen, "tsbtnAddQuestion").PerformClick();
+            Assert.Equal(4, UI.Find<DataGridView>(screen, "dgvQuestionGuidelines").Rows.Count);
+            screen.end_edit();
+            dataLayer.saveReview();
 
-            Assert.Equal("New Question", Tree(screen).Nodes[0].Nodes[0].Nodes[0].Text);
-            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblarea a JOIN tblcategory c ON c.area_id = a.area_id JOIN tblquestion q ON q.cat_id = c.cat_id WHERE a.qs_id = 1"));
-            Assert.Equal(4, TestDb.Count("SELECT COUNT(*) FROM tblrule r JOIN tblquestion q ON q.question_id = r.question_id WHERE r.rool = 'score ' || r.ruleno"));
+            Assert.Equal(new[] { "New Question", "New Question" }, Tree(screen).Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(2, TestDb.Count("SELECT COUNT(*) FROM tblarea WHERE areaorder IN (1, 2)"));
+            Assert.Equal(2, TestDb.Count("SELECT COUNT(*) FROM tblcategory c JOIN tblarea a ON a.area_id = c.area_id WHERE areaorder = 1 AND catorder IN (1, 2)"));
+            Assert.Equal(2, TestDb.Count("SELECT COUNT(*) FROM tblquestion q JOIN tblcategory c ON c.cat_id = q.cat_id WHERE catorder = 1 AND questorder IN (1, 2)"));
+            Assert.Equal(8, TestDb.Count("SELECT COUNT(*) FROM tblrule r JOIN tblquestion q ON q.question_id = r.question_id WHERE r.rool = 'score ' || r.ruleno"));
         }
 
         [Fact]
@@ -80,9 +90,15 @@ namespace SolteRia.Tests
             Review_screen screen = Open(dataLayer);
             TreeNode area = Select(screen, 0);
             UI.Call(screen, "tvQSoverview_AfterLabelEdit", Tree(screen), new NodeLabelEditEventArgs(area, "Wards"));
+            TreeNode category = Select(screen, 0, 0);
+            UI.Call(screen, "edit_node");
+            UI.Answer(() => UI.Call(screen, "tvQSoverview_AfterLabelEdit", Tree(screen), new NodeLabelEditEventArgs(category, "")),
+                UI.Press("OK", text => Assert.Contains("cannot be blank", text)));
             dataLayer.saveReview();
             Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblarea WHERE areaname = 'Wards'"));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblcategory WHERE catname = 'A'"));
 
+            Select(screen, 0);
             UI.Answer(() => Tool(screen, "tsbtnDelete").PerformClick(), UI.Press("Yes"));
             dataLayer.saveReview();
             Assert.Empty(Tree(screen).Nodes);
@@ -137,6 +153,7 @@ namespace SolteRia.Tests
             Review_screen screen = Open(dataLayer);
             Select(screen, 0, 0, 0);
             DataGridView grid = UI.Find<DataGridView>(screen, "dgvQuestionGuidelines");
+            Assert.True(grid.AllowDrop);
             Rectangle from = grid.GetRowDisplayRectangle(2, false), to = grid.GetRowDisplayRectangle(0, false);
             UI.Call(screen, "dgvGuidelines_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 1, from.X + 5, from.Y + 5, 0));
             UI.Call(screen, "dgvGuidelines_DragDrop", grid, DropOn(grid, new Point(to.X + 5, to.Y + 5), grid.Rows[2]));
@@ -168,6 +185,7 @@ namespace SolteRia.Tests
             Review_screen screen = Open(dataLayer);
             Assert.False(Tool(screen, "tsbtnAddArea").Enabled);
             Assert.False(Tree(screen).AllowDrop);
+            Assert.False(UI.Find<DataGridView>(screen, "dgvQuestionGuidelines").AllowDrop);
             UI.Answer(() => Tool(screen, "tsbtnProperties").PerformClick(), form =>
             {
                 Assert.Contains("protected", UI.Text(form));
@@ -208,11 +226,23 @@ namespace SolteRia.Tests
             Select(screen, 0, 0, 1);
             UI.Answer(() => UI.Click(screen, "Suggested Actions"), form =>
             {
-                UI.Click(form, "Add");
-                UI.Find<DataGridView>(form, "dgvActions").EditingControl.Text = "Clean the ward";
+                DataGridView grid = UI.Find<DataGridView>(form, "dgvActions");
+                Assert.Equal(new[] { "Suggested action" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+                Assert.True(UI.Find<Button>(form, "btnClose").Bottom < form.ClientSize.Height);
+                foreach (string action in new[] { "Clean the ward", "Open the windows", "Mop the floor" })
+                {
+                    UI.Click(form, "Add");
+                    grid.EditingControl.Text = action;
+                }
+                grid.CurrentCell = grid.Rows[0].Cells["suggestion"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Empty the bins";
+                grid.CurrentCell = grid.Rows[2].Cells["suggestion"];
+                grid.BeginEdit(true);
+                UI.Click(form, "Delete");
                 UI.Click(form, "Close");
             });
-            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblaction a JOIN tblquestion q ON q.question_id = a.question_id WHERE quest = 'q2' AND suggestion = 'Clean the ward' AND action_id > 0"));
+            Assert.Equal("Empty the bins;Open the windows", string.Join(";", dataLayer.get_table("a", "SELECT suggestion FROM tblaction a JOIN tblquestion q ON q.question_id = a.question_id WHERE quest = 'q2' AND action_id > 0 ORDER BY suggestion").Rows.Cast<DataRow>().Select(r => r[0])));
         }
 
         [Fact]

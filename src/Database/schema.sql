@@ -1,6 +1,7 @@
 -- The question set database. Ids are INT (not INTEGER) primary keys: the program numbers them
--- itself, and INT columns read back as 32-bit integers.
-CREATE TABLE tblqs (qs_id INT PRIMARY KEY, qsdes TEXT, qsdesl TEXT, sscr INT, cuto INT, active BOOLEAN, protect BOOLEAN);
+-- itself, and INT columns read back as 32-bit integers. Set titles compare without regard to case,
+-- as Access compares text.
+CREATE TABLE tblqs (qs_id INT PRIMARY KEY, qsdes TEXT COLLATE NOCASE, qsdesl TEXT, sscr INT, cuto INT, active BOOLEAN, protect BOOLEAN);
 CREATE TABLE tblarea (area_id INT PRIMARY KEY, qs_id INT, areaname TEXT, areaorder INT);
 CREATE TABLE tblcategory (cat_id INT PRIMARY KEY, qs_id INT, area_id INT, catname TEXT, catorder INT, cutoff INT);
 CREATE TABLE tblquestion (question_id INT PRIMARY KEY, cat_id INT, quest TEXT, questorder INT, advice TEXT, need TEXT, role INT);

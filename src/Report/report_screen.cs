@@ -236,16 +236,20 @@ namespace SolteRia.Report
 
                     //busy thread
                     Thread newWindowThread = new Thread(new ThreadStart(showBusyScreen));
-                    // The busy window starts before the data set is built and is closed after both
-                    // the success path and the error path below.
+                    // The busy window starts before the data set is built and is closed, its thread
+                    // ended, before the viewer gets the report or an error is shown.
                     newWindowThread.Start();
                     // The busy window must be up before CloseBusyScreen below can close it.
-                    while (generatingReport == null || !generatingReport.IsHandleCreated)
+                    while (generatingReport == null || !generatingReport.IsUp)
                     {
                         Thread.Sleep(10);
                     }
 
                     generate_report_dataSet();
+
+                    //close busy windows
+                    CloseBusyScreen();
+                    newWindowThread.Join();
 
                     //define doc
                     try
@@ -279,9 +283,6 @@ namespace SolteRia.Report
                     DirectoryNotFound.ShowDialog();
                     DirectoryNotFound.Dispose();
                 }
-
-                //close busy windows
-                CloseBusyScreen();
             }
         }
 

@@ -37,6 +37,11 @@ namespace SolteRia.Review
             actionBindingSource.DataSource = questions;
             actionBindingSource.DataMember = "FK_tblquestion_tblaction";
             dgvActions.DataSource = actionBindingSource;
+        }
+
+        /// <summary>The grid makes its columns again when the dialog is shown, so they are set here.</summary>
+        private void ActionSuggestions_Load(object sender, EventArgs e)
+        {
             dgvActions.Columns["action_id"].Visible = false;
             dgvActions.Columns["question_id"].Visible = false;
             dgvActions.Columns["suggestion"].HeaderText = "Suggested action";
@@ -60,6 +65,8 @@ namespace SolteRia.Review
         {
             if (actionBindingSource.Current != null)
             {
+                // The row leaves the grid only once the grid has stopped editing it.
+                dgvActions.EndEdit();
                 actionBindingSource.RemoveCurrent();
             }
         }
@@ -107,6 +114,7 @@ namespace SolteRia.Review
             this.kryptonPanel.Controls.Add(this.btnClose);
             this.kryptonPanel.Dock = DockStyle.Fill;
             this.kryptonPanel.Name = "kryptonPanel";
+            this.kryptonPanel.Size = new Size(420, 255);
             // 
             // dgvActions
             // 
@@ -159,6 +167,7 @@ namespace SolteRia.Review
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Suggested Actions";
             this.FormClosing += new FormClosingEventHandler(this.ActionSuggestions_FormClosing);
+            this.Load += new EventHandler(this.ActionSuggestions_Load);
             this.kryptonPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }

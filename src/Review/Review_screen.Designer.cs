@@ -352,6 +352,7 @@ namespace SolteRia.Review
             // 
             // dgvQuestionGuidelines
             // 
+            dgvQuestionGuidelines.AllowDrop = true;
             dgvQuestionGuidelines.AllowUserToAddRows = false;
             dgvQuestionGuidelines.AllowUserToDeleteRows = false;
             dgvQuestionGuidelines.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;

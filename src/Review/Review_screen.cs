@@ -475,8 +475,7 @@ namespace SolteRia.Review
 					   "Node Label Edit");
 					e.Node.BeginEdit();
 				}
-
-				if (e.Node.Level == 0)
+				else if (e.Node.Level == 0)
 				{
 					DataRowView drowAreaView = (DataRowView)areaBindingSource.Current;
 					if (e.Label != null)

@@ -1,6 +1,6 @@
 /*
  * A small borderless window with a message, shown on its own thread while the program works.
- * KillMe closes it; it must run on the window's thread, so callers invoke it there.
+ * KillMe closes it; it must run on the window's thread, so callers invoke it there once IsUp.
  */
 using System;
 using System.ComponentModel;
@@ -22,6 +22,19 @@ namespace SolteRia.CustomComponents.Busy
         {
             InitializeComponent();
             this.lblMessage.Values.Text = message;
+        }
+
+        /// <summary>
+        /// Set on the window's own thread once showing it has finished, so that KillMe, invoked from
+        /// another thread, cannot close it while it is still being shown.
+        /// </summary>
+        public bool IsUp { get { return up; } }
+        private volatile bool up;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            up = value;
         }
 
         public void KillMe(object sender, EventArgs e)

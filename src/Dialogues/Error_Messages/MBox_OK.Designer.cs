@@ -39,7 +39,7 @@ namespace SolteRia.Dialogues.Error_Messages
         }
 
         private void btnOK_Click(object sender, EventArgs e)
-        { this.Dispose(); }
+        { this.Close(); }
 
         #endregion
 
