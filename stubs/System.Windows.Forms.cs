@@ -113,8 +113,9 @@ namespace System.Windows.Forms
             if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
             {
                 masterKey = currentMasterKey();
-                // A new list from the master is unsorted, while base.Sort still names the sort.
-                if (sort != null)
+                // A new list from the master is unsorted, while base.Sort still names the sort: the
+                // list itself tells.
+                if (sort != null && !(List is IBindingList bound && bound.IsSorted))
                 {
                     applySort();
                 }
