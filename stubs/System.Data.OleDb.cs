@@ -69,8 +69,7 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Deferred, so the transaction takes no lock before it writes and the adapters' own
-        /// connections can still write.
+        /// Deferred, so the transaction takes no lock before it writes.
         /// </summary>
         public new OleDbTransaction BeginTransaction()
         {
@@ -87,18 +86,18 @@ namespace System.Data.OleDb
     public class OleDbTransaction : DbTransaction
     {
         readonly OleDbConnection connection;
-        readonly SqliteTransaction inner;
+        internal readonly SqliteTransaction Inner;
 
         internal OleDbTransaction(OleDbConnection connection, SqliteTransaction inner)
         {
             this.connection = connection;
-            this.inner = inner;
+            Inner = inner;
         }
 
         protected override DbConnection DbConnection { get { return connection; } }
-        public override IsolationLevel IsolationLevel { get { return inner.IsolationLevel; } }
-        public override void Commit() { inner.Commit(); }
-        public override void Rollback() { inner.Rollback(); }
+        public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
+        public override void Commit() { Inner.Commit(); }
+        public override void Rollback() { Inner.Rollback(); }
     }
 
     /// <summary>Parameters are added without their names, so they bind by position.</summary>
@@ -143,6 +142,8 @@ namespace System.Data.OleDb
             set { connection = value; }
         }
 
+        public OleDbTransaction Transaction { set { Inner.Transaction = value.Inner; } }
+
         SqliteCommand Prepared()
         {
             if (connection != null) Inner.Connection = connection.Inner;
@@ -172,7 +173,15 @@ namespace System.Data.OleDb
             SelectCommand = new OleDbCommand(Inner.SelectCommand);
         }
 
+        /// <summary>An adapter given a connection works on that connection, which must be open.</summary>
+        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
+        {
+            Inner = new SqliteDataAdapter(selectCommandText, selectConnection.Inner);
+            SelectCommand = new OleDbCommand(Inner.SelectCommand);
+        }
+
         public OleDbCommand SelectCommand { get; private set; }
+        public bool AcceptChangesDuringUpdate { set { Inner.AcceptChangesDuringUpdate = value; } }
         public int Fill(DataTable dataTable) { return Inner.Fill(dataTable); }
         public int Update(DataSet dataSet, string srcTable) { return Inner.Update(dataSet, srcTable); }
     }

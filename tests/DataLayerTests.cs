@@ -33,6 +33,35 @@ namespace SolteRia.Tests
         }
 
         [Fact]
+        public void AFailedSaveWritesNothingAndTheNextSaveWritesItAll()
+        {
+            BusinessLogicLayer dataLayer = TestDb.NewSet("Ward round");
+            TestDb.Exec("CREATE TRIGGER no_room BEFORE INSERT ON tblcategory BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+            UI.Answer(() => TestDb.AddContent(dataLayer), UI.Press("OK", text => Assert.Contains("disk full", text)));
+            Assert.Equal(0, TestDb.Count("SELECT COUNT(*) FROM tblarea"));
+
+            TestDb.Exec("DROP TRIGGER no_room");
+            dataLayer.saveReview();
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblarea a JOIN tblcategory c ON c.area_id = a.area_id JOIN tblquestion q ON q.cat_id = c.cat_id " +
+                                         "JOIN tblrule r ON r.question_id = q.question_id JOIN tblaction t ON t.question_id = q.question_id"));
+        }
+
+        [Fact]
+        public void TheFirstSetAndGroupOnEmptyTablesAreNumberedFromOne()
+        {
+            TestDb.Fresh();
+            TestDb.Exec("DELETE FROM tblqs; DELETE FROM lookup_questionBankGroup");
+            var dataLayer = new BusinessLogicLayer("Access", TestDb.Path);
+            TestDb.AddSet(dataLayer, "Ward round");
+            dataLayer.questionData.Tables["lookup_questionBankGroup"].Rows.Add(DBNull.Value, "Hygiene");
+            TestDb.AddContent(dataLayer);
+
+            Assert.Equal(1, TestDb.Count("SELECT qs_id FROM tblqs WHERE qsdes = 'Ward round'"));
+            Assert.Equal(1, TestDb.Count("SELECT id FROM lookup_questionBankGroup WHERE DisplayValue = 'Hygiene'"));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblarea WHERE qs_id = 1"));
+        }
+
+        [Fact]
         public void DeleteRemovesTheSetWithItsChildren()
         {
             BusinessLogicLayer dataLayer = TestDb.NewSet("Ward round");

@@ -76,8 +76,9 @@ namespace SolteRia.Tests
         public void ExportWritesTheReportForEachExtension()
         {
             report_screen screen = Open();
-            Generate(screen, Tree(screen).Nodes[0].Nodes[0]);
             ToolStrip toolbar = UI.All(screen).OfType<ToolStrip>().Single();
+            UI.Answer(() => toolbar.Items[0].PerformClick());
+            Generate(screen, Tree(screen).Nodes[0].Nodes[0]);
             foreach (string extension in new[] { ".doc", ".pdf", ".xls", ".rtf" })
             {
                 string file = Path.Combine(Path.GetTempPath(), "report" + extension);
@@ -85,6 +86,17 @@ namespace SolteRia.Tests
                 UI.Answer(() => toolbar.Items[0].PerformClick(), UI.FileName(file, "Save"));
                 Assert.Contains("2A", File.ReadAllText(file));
             }
+        }
+
+        [Fact]
+        public void AFailedBuildClosesTheBusyWindow()
+        {
+            report_screen screen = Open();
+            TestDb.Exec("DROP TABLE lookup_mngrole");
+            Assert.ThrowsAny<System.Exception>(() => Generate(screen, Tree(screen).Nodes[0].Nodes[0]));
+            Thread.Sleep(200);
+            Application.DoEvents();
+            Assert.Empty(Application.OpenForms.OfType<SystemBusy>());
         }
 
         [Fact]

@@ -117,12 +117,14 @@ namespace SolteRia.Tests
             Select(screen, 0, 0, 0);
             TreeNode target = tree.Nodes[0].Nodes[1].Nodes[0];
             UI.Call(screen, "tvQSoverview_DragDrop", tree, DropOn(tree, new Point(target.Bounds.X + 2, target.Bounds.Y + 2), "q1"));
+            Select(screen, 0, 0, 0);
+            UI.Call(screen, "tvQSoverview_DragDrop", tree, DropOn(tree, new Point(tree.Nodes[0].Bounds.X + 2, tree.Nodes[0].Bounds.Y + 2), "q2"));
             dataLayer.saveReview();
 
             Assert.Equal(new[] { "q1", "q3" }, tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblquestion q JOIN tblcategory c ON c.cat_id = q.cat_id WHERE quest = 'q1' AND catname = 'B' AND questorder = 1"));
             Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblquestion WHERE quest = 'q3' AND questorder = 2"));
-            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblquestion WHERE quest = 'q2' AND questorder = 1"));
+            Assert.Equal(1, TestDb.Count("SELECT COUNT(*) FROM tblquestion q JOIN tblcategory c ON c.cat_id = q.cat_id WHERE quest = 'q2' AND catname = 'A' AND questorder = 1"));
         }
 
         [Fact]

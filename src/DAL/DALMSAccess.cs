@@ -47,6 +47,7 @@ namespace SolteRia.DAL
             // correct IsKey values.
             OleDbDataReader dr1 = cmd1.ExecuteReader(CommandBehavior.KeyInfo);
             DataTable schematable = dr1.GetSchemaTable();
+            dr1.Close();
             return schematable;
         }
 
@@ -92,10 +93,16 @@ namespace SolteRia.DAL
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = strSql;
-            // Requires tblqs to hold at least one row, because an empty table's max is DBNull,
-            // whose empty text int.Parse rejects. Example: a highest qs_id of 41 gives 42 for the
-            // new row.
-            newqsid = int.Parse(cmd.ExecuteScalar().ToString()) ;
+            // An empty table's max is DBNull, whose empty text int.Parse rejects, so the catch
+            // starts numbering at 1. Example: a highest qs_id of 41 gives 42 for the new row.
+            try
+            {
+                newqsid = int.Parse(cmd.ExecuteScalar().ToString()) ;
+            }
+            catch
+            {
+                newqsid = 0;
+            }
             newqsid ++;
             //The primary key for this table is NOT AutoNumber
             foreach (DataRow theRow in dataIn.Tables["tblqs"].Rows)
@@ -480,9 +487,16 @@ namespace SolteRia.DAL
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
             cmd.CommandText = strSql;
-            // Unlike the helper methods, this has no fallback, so lookup_questionBankGroup must
-            // already hold a row.
-            int id = int.Parse(cmd.ExecuteScalar().ToString()) ;
+            // As in the helper methods, an empty lookup_questionBankGroup starts numbering at 1.
+            int id;
+            try
+            {
+                id = int.Parse(cmd.ExecuteScalar().ToString()) ;
+            }
+            catch
+            {
+                id = 0;
+            }
             id++;
             //The primary key for this table is NOT AutoNumber
             foreach (DataRow theRow in dataIn.Tables["lookup_questionBankGroup"].Rows)
@@ -586,8 +600,9 @@ namespace SolteRia.DAL
 
 
 
-            // The transaction is begun on conn; the adapters below build their own connections
-            // from the connection string.
+            // The transaction is begun on conn, and every adapter below runs on conn inside it.
+            // The rows are accepted only after the commit, so a failed save leaves them all to be
+            // written again.
             OleDbTransaction trans = conn.BeginTransaction();
             try
             {
@@ -595,7 +610,9 @@ namespace SolteRia.DAL
                 //Update the table
                 //NO NEED TO SET THE ID FOR TABLEQS -IT IS ALREADY SET IN PANEL 4 WIZARD
                 strSql = "SELECT * FROM tblqs";
-                OleDbDataAdapter OleDATblqs = new OleDbDataAdapter(strSql, conn.ConnectionString);
+                OleDbDataAdapter OleDATblqs = new OleDbDataAdapter(strSql, conn);
+                OleDATblqs.SelectCommand.Transaction = trans;
+                OleDATblqs.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblqs = new OleDbCommandBuilder(OleDATblqs);
                 // The tblqs rows are written as they are, because their qs_id is assigned before
                 // this method is called.
@@ -624,7 +641,9 @@ namespace SolteRia.DAL
 
 
                 strSql = "SELECT * FROM tblarea";
-                OleDbDataAdapter OleDATblarea = new OleDbDataAdapter(strSql, conn.ConnectionString);
+                OleDbDataAdapter OleDATblarea = new OleDbDataAdapter(strSql, conn);
+                OleDATblarea.SelectCommand.Transaction = trans;
+                OleDATblarea.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblarea = new OleDbCommandBuilder(OleDATblarea);
                 // Areas are written before categories, and each later table follows its parent, so
                 // parent rows exist before the child rows that point to them.
@@ -651,7 +670,9 @@ namespace SolteRia.DAL
 
 
                 strSql = "SELECT * FROM tblcategory";
-                 OleDbDataAdapter OleDATblCat = new OleDbDataAdapter(strSql, conn.ConnectionString);
+                 OleDbDataAdapter OleDATblCat = new OleDbDataAdapter(strSql, conn);
+                OleDATblCat.SelectCommand.Transaction = trans;
+                OleDATblCat.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblCat = new OleDbCommandBuilder(OleDATblCat);
                 OleDATblCat.Update(dataIn, "tblcategory");
 
@@ -672,7 +693,9 @@ namespace SolteRia.DAL
 
 
                 strSql = "SELECT * FROM tblquestion";
-                OleDbDataAdapter OleDATblQ = new OleDbDataAdapter(strSql, conn.ConnectionString);
+                OleDbDataAdapter OleDATblQ = new OleDbDataAdapter(strSql, conn);
+                OleDATblQ.SelectCommand.Transaction = trans;
+                OleDATblQ.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblQ = new OleDbCommandBuilder(OleDATblQ);
                 OleDATblQ.Update(dataIn, "tblquestion");
 
@@ -691,7 +714,9 @@ namespace SolteRia.DAL
                 }
                 
                 strSql = "SELECT * FROM tblrule";
-                OleDbDataAdapter OleDATblR = new OleDbDataAdapter(strSql, conn.ConnectionString);
+                OleDbDataAdapter OleDATblR = new OleDbDataAdapter(strSql, conn);
+                OleDATblR.SelectCommand.Transaction = trans;
+                OleDATblR.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblR = new OleDbCommandBuilder(OleDATblR);
                 OleDATblR.Update(dataIn, "tblrule");
 
@@ -711,20 +736,20 @@ namespace SolteRia.DAL
                 }
                 
                 strSql = "SELECT * FROM tblaction";
-               OleDbDataAdapter OleDATblA = new OleDbDataAdapter(strSql, conn.ConnectionString);
+               OleDbDataAdapter OleDATblA = new OleDbDataAdapter(strSql, conn);
+                OleDATblA.SelectCommand.Transaction = trans;
+                OleDATblA.AcceptChangesDuringUpdate = false;
                 OleDbCommandBuilder OleCBTblA = new OleDbCommandBuilder(OleDATblA);
                 OleDATblA.Update(dataIn, "tblaction");
 
+                trans.Commit();
+                dataIn.AcceptChanges();
             }
             catch (Exception e) {
-                // Any failure is shown to the user in a message box and is not rethrown, so the
-                // caller sees the save return normally.
+                // Any failure undoes the whole save and is shown to the user in a message box. It
+                // is not rethrown, so the caller sees the save return normally.
+                trans.Rollback();
                 MessageBox.Show(e.Message);
-            }
-            finally
-            {
-                // The commit runs in every case, including after an exception.
-                trans.Commit();
             }
 
         }

@@ -45,7 +45,8 @@ namespace SolteRia.Report
         /// </summary>
         SystemBusy generatingReport;
         /// <summary>
-        /// Report loaded by the last successful generate; export writes this document.
+        /// Report loaded by the last generate, or null when none has loaded; export writes this
+        /// document.
         /// </summary>
         ReportDocument rpt;
 
@@ -237,7 +238,8 @@ namespace SolteRia.Report
                     //busy thread
                     Thread newWindowThread = new Thread(new ThreadStart(showBusyScreen));
                     // The busy window starts before the data set is built and is closed, its thread
-                    // ended, before the viewer gets the report or an error is shown.
+                    // ended, before the viewer gets the report or an error is shown, and also when
+                    // building the data set fails.
                     newWindowThread.Start();
                     // The busy window must be up before CloseBusyScreen below can close it.
                     while (generatingReport == null || !generatingReport.IsUp)
@@ -245,11 +247,16 @@ namespace SolteRia.Report
                         Thread.Sleep(10);
                     }
 
-                    generate_report_dataSet();
-
-                    //close busy windows
-                    CloseBusyScreen();
-                    newWindowThread.Join();
+                    try
+                    {
+                        generate_report_dataSet();
+                    }
+                    finally
+                    {
+                        //close busy windows
+                        CloseBusyScreen();
+                        newWindowThread.Join();
+                    }
 
                     //define doc
                     try
@@ -272,6 +279,7 @@ namespace SolteRia.Report
                     }
                     catch (Exception ex)
                     {
+                        rpt = null;
                         SolteRia.Dialogues.Error_Messages.MBox_OK ErrorReport = new SolteRia.Dialogues.Error_Messages.MBox_OK("The selected report culd not be opened.\nError: " + ex.Message, "Error");
                         ErrorReport.ShowDialog();
                     }
@@ -329,6 +337,10 @@ namespace SolteRia.Report
 
         private void CrystalExportClick(object sender, EventArgs e)
         {
+            if (rpt == null)
+            {
+                return;
+            }
             this.saveReportDialogue = new SaveFileDialog();
             this.saveReportDialogue.Filter = "Microsoft Word (*.doc)|*.doc|Adobe Acrobat (*.pdf)|*.pdf|Microsoft Excel (*xls)|*.xls|Rich Text Format (*.rtf)|*.rtf";
             string deftitle = dataLayer.reviewData.Tables["tblqs"].Rows[0]["qsdes"].ToString();

@@ -752,7 +752,7 @@ namespace SolteRia.Review
 			{
 				SendMessage(tvQSoverview.Handle, 0x115, 1, 0);
 			}
-			else if (clientPoint.Y < (tvQSoverview.Top + 20))
+			else if (clientPoint.Y < 20)
 			{
 				SendMessage(tvQSoverview.Handle, 0x115, 0, 0);
 			}
@@ -936,12 +936,13 @@ namespace SolteRia.Review
 
 		/// <summary>
 		/// Moves a question. A drop on a category puts it first there, and a drop on a question
-		/// puts it at that question's index in that question's category. The question's cat_id is
-		/// changed on the current question row before both categories are renumbered.
+		/// puts it at that question's index in that question's category. A drop on an area or on
+		/// empty space does nothing. The question's cat_id is changed on the current question row
+		/// before both categories are renumbered.
 		/// </summary>
 		private void move_question(TreeNode moveToNode)
 		{
-			if (moveToNode != null)
+			if (moveToNode != null && moveToNode.Level != 0)
 			{
 				TreeNode categoryToSwitchNode;
 				int insertPos;
