@@ -142,11 +142,7 @@ namespace SolteRia.BLL
         #region --Actions--
         public DataTable get_table(string tableName, string query)
         {
-            DataTable retTable = new DataTable();
-            // The empty DataTable created above is discarded and replaced by the table the data
-            // access object returns.
-            retTable = dataAccess.loadTableFromQuery(tableName,query);
-            return retTable;
+            return dataAccess.loadTableFromQuery(tableName,query);
         }
         public void newReviewDataSet()
         {

@@ -37,12 +37,12 @@ namespace SolteRia.CutomClasses
                         // Each subkey name is parsed as an en-US number and the largest is kept;
                         // names that are not numbers throw, stay 0 and are skipped. For example,
                         // '14.0', '16.0' and 'Common' give 16.
-                        foreach (string fil in regKeys)
+                        foreach (string subKeyName in regKeys)
                         {
                             regVersion = 0;
                             try
                             {
-                                regVersion = Convert.ToDouble(fil, CultureInfo.CreateSpecificCulture("en-US").NumberFormat);
+                                regVersion = Convert.ToDouble(subKeyName, CultureInfo.CreateSpecificCulture("en-US").NumberFormat);
                             }
                             catch { }
 
@@ -67,7 +67,7 @@ namespace SolteRia.CutomClasses
             }
 
             // True when either lookup resolved a type.
-            return (appType == null) ? false : true;
+            return appType != null;
         }
 
         /// <summary>

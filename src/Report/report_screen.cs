@@ -168,7 +168,7 @@ namespace SolteRia.Report
                         // quotient. For example, 1 gives A, 26 gives quotient 1 and remainder 0,
                         // corrected to Z, 27 gives AA, and 52 gives AZ. At most two letters are
                         // built, so the scheme runs up to 702, which gives ZZ.
-                        int mod = (int)Math.DivRem(QuestionNumber, 26, out QuestionNumber);
+                        int mod = Math.DivRem(QuestionNumber, 26, out QuestionNumber);
                         if (QuestionNumber == 0)
                         {
                             mod--;

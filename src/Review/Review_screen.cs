@@ -904,7 +904,7 @@ namespace SolteRia.Review
 				}
 
 				categoryToSwitchNode.Nodes.Insert(insertPos, (TreeNode)mySelectedNode.Clone());
-				TreeNode clonedNode = (TreeNode)(categoryToSwitchNode.Nodes[insertPos]);
+				TreeNode clonedNode = categoryToSwitchNode.Nodes[insertPos];
  
 				int area_id = int.Parse(categoryToSwitchNode.Name);
 				int cat_id = int.Parse(mySelectedNode.Name);
@@ -959,7 +959,7 @@ namespace SolteRia.Review
 				}
 
 				categoryToSwitchNode.Nodes.Insert(insertPos, (TreeNode)mySelectedNode.Clone());
-				TreeNode clonedNode = (TreeNode)(categoryToSwitchNode.Nodes[insertPos]);
+				TreeNode clonedNode = categoryToSwitchNode.Nodes[insertPos];
 
 				int catID = int.Parse(categoryToSwitchNode.Name);
 				int questID = int.Parse(mySelectedNode.Name);
@@ -1459,7 +1459,7 @@ namespace SolteRia.Review
 
 			sec += System.Convert.ToChar(remnder + 64 );
 
-			lblQuestion.Text = "Question " + pos.ToString() + sec.ToString();
+			lblQuestion.Text = "Question " + pos.ToString() + sec;
 
 		}
 
